@@ -340,46 +340,46 @@ public class AchievementsManager : MonoBehaviour {
         // Needed because SetOverallCarCrash writes the pref but does not refresh totalCarCrash.
         FetchLatestStats();
 
-        // Exact equality with else-if: at most one unlock per call, and only when the total lands
-        // on a milestone. With num of 3, going from 9 to 12 skips 10, and that unlock is not sent
-        // on this path.
-        if (totalCarCrash == 10)
+        // Independent >= tests, as in CheckOverallCashAchievement, so a total that jumps past a
+        // milestone still unlocks it. Every milestone at or below the total is sent again on each
+        // call.
+        if (totalCarCrash >= 10)
         {
             print("Unlock Overall Car Crash Achievement: 10");
             GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_CRASH_OVERALL_10");
         }
 
-        else if (totalCarCrash == 25)
+        if (totalCarCrash >= 25)
         {
             print("Unlock Overall Car Crash Achievement: 25");
             GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_CRASH_OVERALL_25");
         }
 
-        else if (totalCarCrash == 50)
+        if (totalCarCrash >= 50)
         {
             print("Unlock Overall Car Crash Achievement: 50");
             GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_CRASH_OVERALL_50");
         }
 
-        else if (totalCarCrash == 100)
+        if (totalCarCrash >= 100)
         {
             print("Unlock Overall Car Crash Achievement: 100");
             GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_CRASH_OVERALL_100");
         }
 
-        else if (totalCarCrash == 150)
+        if (totalCarCrash >= 150)
         {
             print("Unlock Overall Car Crash Achievement: 150");
             GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_CRASH_OVERALL_150");
         }
 
-        else if (totalCarCrash == 250)
+        if (totalCarCrash >= 250)
         {
             print("Unlock Overall Car Crash Achievement: 250");
             GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_CRASH_OVERALL_250");
         }
 
-        else if (totalCarCrash == 500)
+        if (totalCarCrash >= 500)
         {
             print("Unlock Overall Car Crash Achievement: 500");
             GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_CRASH_OVERALL_500");
@@ -446,7 +446,7 @@ public class AchievementsManager : MonoBehaviour {
     {
         if (levelIndex == 1)
         {
-            // Exact-match milestones, like the overall crash check, so a count can only pass
+            // Exact-match milestones, unlike the overall crash check, so a count can only pass
             // through each value once per scene. The count grows by 1 per call, so no value is
             // skipped here.
             if (totalCarCrash1 == 5)
@@ -616,26 +616,26 @@ public class AchievementsManager : MonoBehaviour {
     {
         FetchLatestStats();
 
-        // All three distance submitters read the selected scene's distance, whichever board they
-        // target. The value is read fresh through Instance, not from the cached distance fields.
-        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_SUNNY", System.Convert.ToInt64(Instance.GetSceneDistance(GetSelectedScene())));
-        print("submit " + Instance.GetSceneDistance(GetSelectedScene()) + " to the DISTANCE _ SUNNY Leaderboard");
+        // Each distance submitter reads its own scene's distance, whichever scene is selected. The
+        // value is read fresh through Instance, not from the cached distance fields.
+        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_SUNNY", System.Convert.ToInt64(Instance.GetSceneDistance(1)));
+        print("submit " + Instance.GetSceneDistance(1) + " to the DISTANCE _ SUNNY Leaderboard");
     }
 
     public void SetLeaderboard_Distance_Night()
     {
         FetchLatestStats();
 
-        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_NIGHT", System.Convert.ToInt64(Instance.GetSceneDistance(GetSelectedScene())));
-        print("submit " + Instance.GetSceneDistance(GetSelectedScene()) + " to the DISTANCE _ NIGHT Leaderboard");
+        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_NIGHT", System.Convert.ToInt64(Instance.GetSceneDistance(2)));
+        print("submit " + Instance.GetSceneDistance(2) + " to the DISTANCE _ NIGHT Leaderboard");
     }
 
     public void SetLeaderboard_Distance_Rainy()
     {
         FetchLatestStats();
 
-        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_RAINY", System.Convert.ToInt64(Instance.GetSceneDistance(GetSelectedScene())));
-        print("submit " + Instance.GetSceneDistance(GetSelectedScene()) + " to the DISTANCE _ RAINY Leaderboard");
+        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_RAINY", System.Convert.ToInt64(Instance.GetSceneDistance(3)));
+        print("submit " + Instance.GetSceneDistance(3) + " to the DISTANCE _ RAINY Leaderboard");
     }
 
     //Set distance per scene
@@ -671,42 +671,42 @@ public class AchievementsManager : MonoBehaviour {
         print("distance 2: " + distance2);
         print("distance 3: " + distance3);
         
-        // Exact matches only: distances of 6 to 9, or above 10, unlock nothing. Indexes outside 1
-        // to 3 only produce the log lines.
+        // Independent >= tests, so a distance between or above the milestones still unlocks every
+        // one it has passed. Indexes outside 1 to 3 only produce the log lines.
         if (levelIndex == 1)
         {
             //Sunny Distance Travelled Achievements
-            if (distance1 == 1)
+            if (distance1 >= 1)
             {
                 print("Unlock Sunny Scene 1 Distance Achievement: 1");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_SUNNY_1");
             }
 
-            else if (distance1 == 2)
+            if (distance1 >= 2)
             {
                 print("Unlock Sunny Scene 1 Distance Achievement: 2");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_SUNNY_2");
             }
 
-            else if (distance1 == 3)
+            if (distance1 >= 3)
             {
                 print("Unlock Sunny Scene 1 Distance Achievement: 3");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_SUNNY_3");
             }
 
-            else if (distance1 == 4)
+            if (distance1 >= 4)
             {
                 print("Unlock Sunny Scene 1 Distance Achievement: 4");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_SUNNY_4");
             }
 
-            else if (distance1 == 5)
+            if (distance1 >= 5)
             {
                 print("Unlock Sunny Scene 1 Distance Achievement: 5");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_SUNNY_5");
             }
 
-            else if (distance1 == 10)
+            if (distance1 >= 10)
             {
                 print("Unlock Sunny Scene 1 Distance Achievement: 10");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_SUNNY_10");
@@ -716,37 +716,37 @@ public class AchievementsManager : MonoBehaviour {
         else if (levelIndex == 2)
         {
             //Night Distance Travelled Achievements
-            if (distance2 == 1)
+            if (distance2 >= 1)
             {
                 print("Unlock Night Scene 2 Distance Achievement: 1");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_NIGHT_1");
             }
 
-            else if (distance2 == 2)
+            if (distance2 >= 2)
             {
                 print("Unlock Night Scene 2 Distance Achievement: 2");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_NIGHT_2");
             }
 
-            else if (distance2 == 3)
+            if (distance2 >= 3)
             {
                 print("Unlock Night Scene 2 Distance Achievement: 3");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_NIGHT_3");
             }
 
-            else if (distance2 == 4)
+            if (distance2 >= 4)
             {
                 print("Unlock Night Scene 2 Distance Achievement: 4");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_NIGHT_4");
             }
 
-            else if (distance2 == 5)
+            if (distance2 >= 5)
             {
                 print("Unlock Night Scene 2 Distance Achievement: 5");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_NIGHT_5");
             }
 
-            else if (distance2 == 10)
+            if (distance2 >= 10)
             {
                 print("Unlock Night Scene 2 Distance Achievement: 10");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_NIGHT_10");
@@ -756,37 +756,37 @@ public class AchievementsManager : MonoBehaviour {
         else if (levelIndex == 3)
         {
             //Rainy Distance Travelled Achievements
-            if (distance3 == 1)
+            if (distance3 >= 1)
             {
                 print("Unlock Rainy Scene 3 Distance Achievement: 1");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_RAINY_1");
             }
 
-            else if (distance3 == 2)
+            if (distance3 >= 2)
             {
                 print("Unlock Rainy Scene 3 Distance Achievement: 2");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_RAINY_2");
             }
 
-            else if (distance3 == 3)
+            if (distance3 >= 3)
             {
                 print("Unlock Rainy Scene 3 Distance Achievement: 3");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_RAINY_3");
             }
 
-            else if (distance3 == 4)
+            if (distance3 >= 4)
             {
                 print("Unlock Rainy Scene 3 Distance Achievement: 4");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_RAINY_4");
             }
 
-            else if (distance3 == 5)
+            if (distance3 >= 5)
             {
                 print("Unlock Rainy Scene 3 Distance Achievement: 5");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_RAINY_5");
             }
 
-            else if (distance3 == 10)
+            if (distance3 >= 10)
             {
                 print("Unlock Rainy Scene 3 Distance Achievement: 10");
                 GooglePlayGameServiceScript.Instance.UnlockAchievement("ACHIEVEMENT_ID_DISTANCE_RAINY_10");

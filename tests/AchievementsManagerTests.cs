@@ -73,10 +73,11 @@ public class AchievementsManagerTests
             Assert.Contains(Incremented(achievementId), output);
         }
 
-        output = Scripts.Console(() => manager.SetOverallCarCrash(3));
+        output = Scripts.Console(() => manager.SetOverallCarCrash(17));
 
-        Assert.Equal(13, manager.GetOverallCarCrash());
-        Assert.DoesNotContain("ReportProgress", output);
+        Assert.Equal(27, manager.GetOverallCarCrash());
+        Assert.Contains(Unlocked("ACHIEVEMENT_ID_CRASH_OVERALL_25"), output);
+        Assert.DoesNotContain(Unlocked("ACHIEVEMENT_ID_CRASH_OVERALL_50"), output);
         Assert.Contains(Incremented("ACHIEVEMENT_ID_MAP_NIGHT"), output);
     }
 
@@ -125,8 +126,11 @@ public class AchievementsManagerTests
         manager.SetSelectedScene(1);
 
         manager.SetSceneDistance(1, 2.5f);
+        manager.SetSceneDistance(2, 4);
+        manager.SetSceneDistance(3, 7);
         string output = Scripts.Console(() => {
             manager.CheckSceneDistanceAchievements(1);
+            manager.CheckSceneDistanceAchievements(3);
             manager.SetLeaderboard_Distance_Sunny();
             manager.SetLeaderboard_Distance_Night();
             manager.SetLeaderboard_Distance_Rainy();
@@ -134,8 +138,10 @@ public class AchievementsManagerTests
 
         Assert.Equal(2, manager.GetSceneDistance(1));
         Assert.Contains(Unlocked("ACHIEVEMENT_ID_DISTANCE_SUNNY_2"), output);
+        Assert.Contains(Unlocked("ACHIEVEMENT_ID_DISTANCE_RAINY_5"), output);
+        Assert.DoesNotContain(Unlocked("ACHIEVEMENT_ID_DISTANCE_RAINY_10"), output);
         Assert.Contains("ReportScore(2, LEADERBOARD_ID_DISTANCE_SUNNY)", output);
-        Assert.Contains("ReportScore(2, LEADERBOARD_ID_DISTANCE_NIGHT)", output);
-        Assert.Contains("ReportScore(2, LEADERBOARD_ID_DISTANCE_RAINY)", output);
+        Assert.Contains("ReportScore(4, LEADERBOARD_ID_DISTANCE_NIGHT)", output);
+        Assert.Contains("ReportScore(7, LEADERBOARD_ID_DISTANCE_RAINY)", output);
     }
 }
