@@ -618,7 +618,7 @@ public class AchievementsManager : MonoBehaviour {
 
         // Each distance submitter reads its own scene's distance, whichever scene is selected. The
         // value is read fresh through Instance, not from the cached distance fields.
-        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_SUNNY", System.Convert.ToInt64(Instance.GetSceneDistance(1)));
+        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_SUNNY", Instance.GetSceneDistance(1));
         print("submit " + Instance.GetSceneDistance(1) + " to the DISTANCE _ SUNNY Leaderboard");
     }
 
@@ -626,7 +626,7 @@ public class AchievementsManager : MonoBehaviour {
     {
         FetchLatestStats();
 
-        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_NIGHT", System.Convert.ToInt64(Instance.GetSceneDistance(2)));
+        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_NIGHT", Instance.GetSceneDistance(2));
         print("submit " + Instance.GetSceneDistance(2) + " to the DISTANCE _ NIGHT Leaderboard");
     }
 
@@ -634,7 +634,7 @@ public class AchievementsManager : MonoBehaviour {
     {
         FetchLatestStats();
 
-        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_RAINY", System.Convert.ToInt64(Instance.GetSceneDistance(3)));
+        GooglePlayGameServiceScript.Instance.SubmitToLeaderboard("LEADERBOARD_ID_DISTANCE_RAINY", Instance.GetSceneDistance(3));
         print("submit " + Instance.GetSceneDistance(3) + " to the DISTANCE _ RAINY Leaderboard");
     }
 
